@@ -196,6 +196,9 @@ public class jCar : MonoBehaviour
 			}
 		}
 		
+		// A driven wheel turning at rpm covers rpm × 2π r / 60 metres a second.
+		rpmtodist = wheels[motorFront ? 0 : 2].col.radius * 2.0f * Mathf.PI / 60.0f;
+		
 		rigidbody.centerOfMass = rigidbody.centerOfMass + shiftCentre;
 		
 		// setup the audio source if it exists, will activiate when power is

@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Size of a banner ad, passed to CreateBannerView.
+    /// </summary>
+    public class AdSize
+    {
+    }
+}
