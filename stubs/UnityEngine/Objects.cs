@@ -65,7 +65,7 @@ namespace UnityEngine
 		// Calls the method, public or not, on each component that has it.
 		void Send(string methodName, object[] args)
 		{
-			foreach (Component component in components.ToArray())
+			foreach (Component component in components)
 			{
 				MethodInfo method = component.GetType().GetMethod(methodName,
 					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
