@@ -59,7 +59,7 @@ class Example
 			}
 			Time.Advance(Time.fixedDeltaTime);
 
-			if (frame % 50 == 0)
+			if (frame % (int)Math.Round(1.0 / Time.fixedDeltaTime) == 0)
 			{
 				Vector3 p = car.transform.position;
 				Console.WriteLine("t={0:0}s gear={1} rpm={2:0} speed={3:0.0}km/h position=({4:0.0}, {5:0.0}, {6:0.0})",
