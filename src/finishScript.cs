@@ -34,6 +34,12 @@ public class finishScript : MonoBehaviour
         interstitial.LoadAd(request);
 	
 	}
+
+	// The ad made in Start is released with this object, so each level leaves no ad behind.
+	void OnDestroy ()
+	{
+		interstitial.Destroy();
+	}
 	
 	// Update is called once per frame
 	void Update () 

@@ -35,6 +35,12 @@ public class gameOver : MonoBehaviour
 	
 	}
 
+	// The ad made in Start is released with this object, so a reloaded level leaves no ad behind.
+	void OnDestroy ()
+	{
+		interstitial.Destroy();
+	}
+
 void OnCollisionEnter(Collision col)
 {
 // The match is by exact name, so a renamed copy of the object does not trigger a restart.

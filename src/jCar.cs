@@ -247,7 +247,7 @@ public class jCar : MonoBehaviour
 	{
 		get
 		{
-			return audioSource.isPlaying;
+			return audioSource != null && audioSource.isPlaying;
 		}
 	}
 	
