@@ -9,8 +9,6 @@ namespace GoogleMobileAds.Common
     {
         private string adUnitId;
         private bool loaded;
-        private IInAppPurchaseListener listener;
-        private string androidPublicKey;
 
         public void CreateInterstitialAd(string adUnitId)
         {
@@ -43,8 +41,6 @@ namespace GoogleMobileAds.Common
 
         public void SetInAppPurchaseParams(IInAppPurchaseListener listener, string androidPublicKey)
         {
-            this.listener = listener;
-            this.androidPublicKey = androidPublicKey;
         }
     }
 }
